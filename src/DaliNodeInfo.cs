@@ -78,6 +78,24 @@ namespace NetworkLayout
 		}
 
 		/// <summary>
+		/// gets displayable DALI version in string type
+		/// </summary>
+		/// <returns> displayable DALI version </returns>
+		public string GetDisplayableDaliVersion()
+		{
+			if (!SupportedDaliVersionMajor.HasValue || SupportedDaliVersionMajor == NOT_IMPLEMENTED)
+			{
+				return Strings.NotApplicable;
+			}
+			// The minor version is asked only of some devices; without it the major shows alone.
+			if (!SupportedDaliVersionMinor.HasValue || SupportedDaliVersionMinor == NOT_IMPLEMENTED)
+			{
+				return SupportedDaliVersionMajor.ToString();
+			}
+			return SupportedDaliVersionMajor + Strings.Dot + SupportedDaliVersionMinor;
+		}
+
+		/// <summary>
 		/// gets displayable hardware version in string type
 		/// </summary>
 		/// <returns> displayable hardware version </returns>

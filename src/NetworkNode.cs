@@ -20,6 +20,12 @@ namespace NetworkLayout
     private NetworkAddress _address = new NullAddress();
     private bool _fireEvents = true;
 
+    public NetworkNode(ProtocolType type)
+    {
+      _type = type;
+      NodeInfo = new DefaultNodeInfo();
+    }
+
     /// <summary>
     /// The sub-node and group lists are new lists, so adding to or removing from this node leaves
     /// the source's lists unchanged. The listed nodes themselves are shared.

@@ -177,5 +177,161 @@ namespace NetworkLayout {
                 return ResourceManager.GetString("Fi", resourceCulture);
             }
         }
+        
+        internal static string NotApplicable {
+            get {
+                return ResourceManager.GetString("NotApplicable", resourceCulture);
+            }
+        }
+        
+        internal static string Parameter {
+            get {
+                return ResourceManager.GetString("Parameter", resourceCulture);
+            }
+        }
+        
+        internal static string Revision {
+            get {
+                return ResourceManager.GetString("Revision", resourceCulture);
+            }
+        }
+        
+        internal static string PatchNumber {
+            get {
+                return ResourceManager.GetString("PatchNumber", resourceCulture);
+            }
+        }
+        
+        internal static string DMXAddress {
+            get {
+                return ResourceManager.GetString("DMXAddress", resourceCulture);
+            }
+        }
+        
+        internal static string TwelveNumberedCode {
+            get {
+                return ResourceManager.GetString("TwelveNumberedCode", resourceCulture);
+            }
+        }
+        
+        internal static string UDPPort {
+            get {
+                return ResourceManager.GetString("UDPPort", resourceCulture);
+            }
+        }
+        
+        internal static string IPAddress {
+            get {
+                return ResourceManager.GetString("IPAddress", resourceCulture);
+            }
+        }
+        
+        internal static string Universe {
+            get {
+                return ResourceManager.GetString("Universe", resourceCulture);
+            }
+        }
+        
+        internal static string InvalidDMXAddressLength {
+            get {
+                return ResourceManager.GetString("InvalidDMXAddressLength", resourceCulture);
+            }
+        }
+        
+        internal static string InvalidDMXAddressValue {
+            get {
+                return ResourceManager.GetString("InvalidDMXAddressValue", resourceCulture);
+            }
+        }
+        
+        internal static string BroadCastDMXAddress {
+            get {
+                return ResourceManager.GetString("BroadCastDMXAddress", resourceCulture);
+            }
+        }
+        
+        internal static string Broadcast {
+            get {
+                return ResourceManager.GetString("Broadcast", resourceCulture);
+            }
+        }
+        
+        internal static string GroupAddress {
+            get {
+                return ResourceManager.GetString("GroupAddress", resourceCulture);
+            }
+        }
+        
+        internal static string DaliVersion {
+            get {
+                return ResourceManager.GetString("DaliVersion", resourceCulture);
+            }
+        }
+        
+        internal static string HardwareVersion {
+            get {
+                return ResourceManager.GetString("HardwareVersion", resourceCulture);
+            }
+        }
+        
+        internal static string FirmwareVersion {
+            get {
+                return ResourceManager.GetString("FirmwareVersion", resourceCulture);
+            }
+        }
+        
+        internal static string DeviceIndentifier {
+            get {
+                return ResourceManager.GetString("DeviceIndentifier", resourceCulture);
+            }
+        }
+        
+        internal static string Dot {
+            get {
+                return ResourceManager.GetString("Dot", resourceCulture);
+            }
+        }
+        
+        internal static string Minus {
+            get {
+                return ResourceManager.GetString("Minus", resourceCulture);
+            }
+        }
+        
+        internal static string Space {
+            get {
+                return ResourceManager.GetString("Space", resourceCulture);
+            }
+        }
+        
+        internal static string Version {
+            get {
+                return ResourceManager.GetString("Version", resourceCulture);
+            }
+        }
+        
+        internal static string UnknownProtolType {
+            get {
+                return ResourceManager.GetString("UnknownProtolType", resourceCulture);
+            }
+        }
+        
+        internal static string UnknownAddressType {
+            get {
+                return ResourceManager.GetString("UnknownAddressType", resourceCulture);
+            }
+        }
+        
+        internal static string DefaultNetworkName {
+            get {
+                return ResourceManager.GetString("DefaultNetworkName", resourceCulture);
+            }
+        }
+        
+        internal static string DeviceInfoDefaultValue {
+            get {
+                return ResourceManager.GetString("DeviceInfoDefaultValue", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,6 @@
+namespace NetworkLayout
+{
+    public enum MemorybankType
+    {
+    }
+}
