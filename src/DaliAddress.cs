@@ -22,9 +22,9 @@ namespace NetworkLayout
 		/// <param name="shortAddress"> DALI device short address </param>
 		public DaliAddress(byte shortAddress)
 		{
-			// The constructor sets the field directly, so it neither raises the change
-			// notification nor sets IsBroadcastAddress; only the Address setter does.
+			// The constructor sets the field directly, so it raises no change notification.
 			_shortAddress = shortAddress;
+			IsBroadcastAddress = _shortAddress == BROADCAST_ADDRESS;
 		}
 
 		/// <summary>
@@ -87,14 +87,14 @@ namespace NetworkLayout
 		{
 			if (_shortAddress == 0xff)
 			{
-				// Broadcast is checked first because 0xff is also above the group threshold below.
+				// 0xff is the broadcast address and shows as the broadcast text.
 				return Strings.Broadcast;
 			}
 
-			if (_shortAddress > 79)
+			if (_shortAddress > 63 && _shortAddress < 80)
 			{
-				// Only values above 79 take this branch; for example 80 shows as the group text
-				// followed by 16.
+				// Addresses 64-79 are groups 0-15; for example 67 shows as the group text
+				// followed by 3.
 				return Strings.GroupAddress + Convert.ToInt32(_shortAddress - 64);
 			}
 

@@ -11,6 +11,8 @@ namespace NetworkLayout.Tests
         {
             var group = (DaliAddress)NetworkAddressFactory.Create(ProtocolType.DALI, AddressType.Group, "3");
             Assert.Equal(67, group.Address);
+            Assert.Equal("Group 3", group.ToString());
+            Assert.True(NetworkAddressFactory.Create(ProtocolType.DALI, AddressType.Broadcast).IsBroadcastAddress);
             Assert.Equal(0xff, ((DaliAddress)NetworkAddressFactory.Create(ProtocolType.DALI, AddressType.Broadcast)).Address);
             Assert.Equal(12, ((DaliAddress)NetworkAddressFactory.Create(ProtocolType.DALI, AddressType.Unicast, "12")).Address);
             Assert.Equal(0, ((DaliAddress)NetworkAddressFactory.Create(ProtocolType.DALI, AddressType.Unicast, "")).Address);
@@ -33,6 +35,7 @@ namespace NetworkLayout.Tests
             address.AddressChanged += (sender, args) => changes++;
 
             Assert.Equal("12", address.ToString());
+            Assert.Equal("80", new DaliAddress(80).ToString());
             Assert.Equal("Broadcast", DaliAddress.BroadCastAddress.ToString());
             Assert.True(address.Equals(new DaliAddress(12)));
             Assert.Equal(new DaliAddress(12).GetHashCode(), address.GetHashCode());
