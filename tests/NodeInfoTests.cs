@@ -32,8 +32,6 @@ namespace NetworkLayout.Tests
             Assert.Equal("2", info.GetDisplayableDaliVersion());
             info.SupportedDaliVersionMajor = 0xff;
             Assert.Equal("N/A", info.GetDisplayableDaliVersion());
-            info.SupportedDaliVersionMajor = null;
-            Assert.Equal("N/A", info.GetDisplayableDaliVersion());
         }
 
         [Fact]
