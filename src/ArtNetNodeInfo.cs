@@ -18,7 +18,7 @@ namespace NetworkLayout
 		/// <summary>
 		/// port of controller
 		/// </summary>
-		public byte ControllerPort { get; set; }
+		public ushort ControllerPort { get; set; }
 
 		/// <summary>
 		/// DMX universe for this node
@@ -63,7 +63,6 @@ namespace NetworkLayout
 			dt.Rows.Add(Strings.DMXAddress, GetDisplayableDmxAddress());
 			dt.Rows.Add(Strings.DeviceType, GetDisplayableDeviceType());
 			dt.Rows.Add(Strings.TwelveNumberedCode, GetDisplayableTwelveNumberedCode());
-			// ControllerPort is a byte, so only values 0 to 255 can be shown here.
 			dt.Rows.Add(Strings.UDPPort, ControllerPort);
 			dt.Rows.Add(Strings.IPAddress, ControllerIpAddress);
 			dt.Rows.Add(Strings.Universe, Universe);

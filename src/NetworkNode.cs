@@ -28,7 +28,8 @@ namespace NetworkLayout
 
     /// <summary>
     /// The sub-node and group lists are new lists, so adding to or removing from this node leaves
-    /// the source's lists unchanged. The listed nodes themselves are shared.
+    /// the source's lists unchanged. The listed nodes and the address themselves are shared, and
+    /// their changes raise NodeChanged on the copy too.
     /// </summary>
     public NetworkNode(NetworkNode node)
     {
@@ -39,10 +40,11 @@ namespace NetworkLayout
       NodeInfo = node.NodeInfo;
       _nodes = new List<NetworkNode>(node.Nodes);
       _groups = new List<NetworkNode>(node.Groups);
+      foreach (var networkNode in _nodes.Concat(_groups)) networkNode.NodeChanged += SubNodeOnNodeChanged;
       _name = node.Name;
       _state = node.State;
       _supportStatus = node.SupportStatus;
-      _address = null;
+      Address = node.Address;
     }
 
     public event EventHandler NodeChanged;

@@ -82,8 +82,14 @@ namespace NetworkLayout.Tests
             var source = new NetworkNode(ProtocolType.DALI) { Name = "Floor 1" };
             var child = new NetworkNode(ProtocolType.DALI);
             source.AddNode(child);
+            source.Address = new DaliAddress(7);
 
             var copy = new NetworkNode(source);
+            var changes = 0;
+            copy.NodeChanged += (sender, args) => changes++;
+            child.Name = "Lamp";
+            Assert.Equal(1, changes);
+            Assert.Same(source.Address, copy.Address);
             copy.AddNode(new NetworkNode(ProtocolType.DALI));
             copy.AddGroup(new NetworkNode(ProtocolType.DALI));
 

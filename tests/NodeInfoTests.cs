@@ -42,11 +42,11 @@ namespace NetworkLayout.Tests
                 Revision = 12,
                 PatchNumber = 3,
                 DeviceType = DeviceType.ColourControl,
-                ControllerPort = 200,
+                ControllerPort = 6454,
                 ControllerIpAddress = "127.0.0.1",
                 Universe = 4,
             };
-            Assert.Equal(new object[] { "12", "3", "N/A", "ColourControl", "Unknown", "200", "127.0.0.1", "4" },
+            Assert.Equal(new object[] { "12", "3", "N/A", "ColourControl", "Unknown", "6454", "127.0.0.1", "4" },
                 Values(info.GetProperties()));
         }
 
