@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 
 namespace NetworkLayout
@@ -13,7 +12,7 @@ namespace NetworkLayout
 		/// Starts at the broadcast value, but every constructor assigns it, so this initial value
 		/// is replaced on creation.
 		/// </summary>
-		private byte _shortAddress = 0xff;
+		private byte _shortAddress = BROADCAST_ADDRESS;
 		private const byte BROADCAST_ADDRESS = 0xff;
 
 		/// <summary>
@@ -36,7 +35,7 @@ namespace NetworkLayout
 			{
 				// A new instance on each call, so callers may change its Address without affecting
 				// other users.
-				return new DaliAddress(0xff);
+				return new DaliAddress(BROADCAST_ADDRESS);
 			}
 		}
 
@@ -73,7 +72,7 @@ namespace NetworkLayout
 					_shortAddress = value;
 					// IsBroadcastAddress must be updated before the notification so listeners see
 					// the new state.
-					IsBroadcastAddress = _shortAddress == 0xff;
+					IsBroadcastAddress = _shortAddress == BROADCAST_ADDRESS;
 					InvokeAddressChanged();
 				}
 			}
@@ -85,7 +84,7 @@ namespace NetworkLayout
 		/// <returns> Address property of instance </returns>
 		public override string ToString()
 		{
-			if (_shortAddress == 0xff)
+			if (_shortAddress == BROADCAST_ADDRESS)
 			{
 				// 0xff is the broadcast address and shows as the broadcast text.
 				return Strings.Broadcast;
@@ -95,7 +94,7 @@ namespace NetworkLayout
 			{
 				// Addresses 64-79 are groups 0-15; for example 67 shows as the group text
 				// followed by 3.
-				return Strings.GroupAddress + Convert.ToInt32(_shortAddress - 64);
+				return Strings.GroupAddress + (_shortAddress - 64);
 			}
 
 			return Address.ToString(CultureInfo.InvariantCulture);
@@ -145,13 +144,13 @@ namespace NetworkLayout
 				return 0;
 			}
 
-			// Broadcast sorts above every other address, so lists of addresses end with broadcast.
-			if (addr.Address == 0xff)
+			// Broadcast sorts before every other address, so lists of addresses start with broadcast.
+			if (addr.Address == BROADCAST_ADDRESS)
 			{
 				return 1;
 			}
 
-			if (_shortAddress == 0xff)
+			if (_shortAddress == BROADCAST_ADDRESS)
 			{
 				return -1;
 			}
