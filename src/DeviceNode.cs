@@ -13,7 +13,7 @@ namespace NetworkLayout
 		/// <summary>
 		/// Starts as an empty list, so DeviceType is never null unless a caller assigns null.
 		/// </summary>
-		private List<DeviceType> _type = new List<DeviceType>();
+		private List<DeviceType> _deviceType = new List<DeviceType>();
 		private string _version = string.Empty;
 		#endregion fields
 
@@ -91,16 +91,15 @@ namespace NetworkLayout
 		{
 			get
 			{
-				return _type;
+				return _deviceType;
 			}
 			set
 			{
-				var oldType = _type;
 				// Compares list references, not contents, so editing the current list in place
 				// raises no change event.
-				if (oldType != value)
+				if (_deviceType != value)
 				{
-					_type = value;
+					_deviceType = value;
 					InvokeNodeChangedEvent();
 				}
 			}
@@ -119,8 +118,7 @@ namespace NetworkLayout
 			{
 				// An ordinal string comparison; assigning an equal version text raises no change
 				// event.
-				bool version = (_version != value);
-				if (version)
+				if (_version != value)
 				{
 					_version = value;
 					InvokeNodeChangedEvent();
@@ -205,9 +203,8 @@ namespace NetworkLayout
 			dt.Columns.Add(Strings.Parameter, typeof(string));
 			dt.Columns.Add(Strings.Value, typeof(string));
 
-			// The returned row is not used further; the device type row is filled with the node
-			// Name.
-			DataRow dr = dt.Rows.Add(Strings.DeviceType, Name);
+			// The device type row is filled with the node Name.
+			dt.Rows.Add(Strings.DeviceType, Name);
 
 			dt.Rows.Add(Strings.Version, Version);
 			// Merge appends the node info rows after the name and version rows; columns with
