@@ -58,8 +58,8 @@ namespace NetworkLayout
 
 			// Row order here is the display order; nullable values show as not applicable instead
 			// of an empty cell.
-			dt.Rows.Add(Strings.Revision, GetDisplacableRevision());
-			dt.Rows.Add(Strings.PatchNumber, GetDisplacablePatch());
+			dt.Rows.Add(Strings.Revision, GetDisplayableRevision());
+			dt.Rows.Add(Strings.PatchNumber, GetDisplayablePatch());
 			dt.Rows.Add(Strings.DMXAddress, GetDisplayableDmxAddress());
 			dt.Rows.Add(Strings.DeviceType, GetDisplayableDeviceType());
 			dt.Rows.Add(Strings.TwelveNumberedCode, GetDisplayableTwelveNumberedCode());
@@ -75,7 +75,7 @@ namespace NetworkLayout
 		///  value is returned as string data type
 		/// </summary>
 		/// <returns> property value </returns>
-		private object GetDisplacablePatch()
+		private object GetDisplayablePatch()
 		{
 			if (PatchNumber != null)
 			{
@@ -96,7 +96,7 @@ namespace NetworkLayout
 		///  value is returned as string data type
 		/// </summary>
 		/// <returns> property value </returns>
-		private object GetDisplacableRevision()
+		private object GetDisplayableRevision()
 		{
 			if (Revision != null)
 			{

@@ -10,7 +10,7 @@ namespace NetworkLayout
     public override string ToString()
     {
       // For example, 0x1A62 gives "PanId: 0x1A62".
-      return string.Format("PanId: 0x{0:X}", Address); ;
+      return string.Format("PanId: 0x{0:X}", Address);
     }
   }
 }
