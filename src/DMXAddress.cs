@@ -157,7 +157,7 @@ namespace NetworkLayout
             { 
                 // HexNumber accepts one or two hex digits per byte, so "0:1:2:3:4:5" is valid yet
                 // differs from "00:01:02:03:04:05" in Equals and CompareTo.
-                if (!byte.TryParse(stringAddress, System.Globalization.NumberStyles.HexNumber, null, out byte result))
+                if (!byte.TryParse(stringAddress, System.Globalization.NumberStyles.HexNumber, null, out _))
                     throw new ArgumentException(Strings.InvalidDMXAddressValue, nameof(dmxAddress));
             }
         }
