@@ -40,7 +40,10 @@ namespace NetworkLayout
       NodeInfo = node.NodeInfo;
       _nodes = new List<NetworkNode>(node.Nodes);
       _groups = new List<NetworkNode>(node.Groups);
-      foreach (var networkNode in _nodes.Concat(_groups)) networkNode.NodeChanged += SubNodeOnNodeChanged;
+      foreach (var networkNode in _nodes.Concat(_groups))
+      {
+        networkNode.NodeChanged += SubNodeOnNodeChanged;
+      }
       _name = node.Name;
       _state = node.State;
       _supportStatus = node.SupportStatus;
